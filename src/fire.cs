@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class fire : MonoBehaviour
+{
+	[NonSerialized]
+	public static float factor;
+}
