@@ -53,7 +53,7 @@ public static class Program
 		return hoop;
 	}
 
-	private static GameObject Cube(throughhoop hoop, int i)
+	public static GameObject Cube(throughhoop hoop, int i)
 	{
 		return (GameObject)typeof(throughhoop).GetField("cube" + i).GetValue(hoop);
 	}
