@@ -1,6 +1,4 @@
 // Stand-in for Boo's runtime, which no registry serves: only the member that the scripts call.
-using System;
-
 namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
