@@ -11,15 +11,7 @@ public static class Program
 		throughhoop hoop = Build();
 		Play(hoop, args);
 		Play(hoop, "2");
-		string spot = null;
-		for (int i = 1; i <= 9; i++)
-		{
-			if (hoop.playercube.transform.localPosition == Cube(hoop, i).transform.position)
-			{
-				spot = "cube" + i;
-			}
-		}
-		Console.WriteLine(FormattableString.Invariant($"score {Score.score}, spot {spot}, ball {newball.tempbasketball.gameObject.name}, launch ({newball.xvel}, {newball.yvel}, {newball.zvel}), level {Application.loadedLevelName}"));
+		Console.WriteLine(FormattableString.Invariant($"score {Score.score}, spot {Spot(hoop)}, ball {newball.tempbasketball.gameObject.name}, launch ({newball.xvel}, {newball.yvel}, {newball.zvel}), level {Application.loadedLevelName}"));
 	}
 
 	// The scene as the editor wires it: each GameObject and AudioClip field gets an object of its own name.
@@ -56,6 +48,19 @@ public static class Program
 	public static GameObject Cube(throughhoop hoop, int i)
 	{
 		return (GameObject)typeof(throughhoop).GetField("cube" + i).GetValue(hoop);
+	}
+
+	// The cube that playercube stands on.
+	public static string Spot(throughhoop hoop)
+	{
+		for (int i = 1; i <= 9; i++)
+		{
+			if (hoop.playercube.transform.localPosition == Cube(hoop, i).transform.position)
+			{
+				return "cube" + i;
+			}
+		}
+		return null;
 	}
 
 	// in: a basketball enters the hoop; flame: a flame ball does; miss: a throw misses;

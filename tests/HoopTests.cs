@@ -23,11 +23,6 @@ public class HoopTests
 		hoop.playercube.transform.localPosition = Program.Cube(hoop, spot).transform.position;
 	}
 
-	private bool IsOn(int spot)
-	{
-		return hoop.playercube.transform.localPosition == Program.Cube(hoop, spot).transform.position;
-	}
-
 	private bool Printed(string line)
 	{
 		return Array.IndexOf(output.ToString().Split(Environment.NewLine), line) >= 0;
@@ -65,9 +60,9 @@ public class HoopTests
 	public void BasketMovesToNextSpotAndFromCube9ToNextLevel()
 	{
 		Program.Play(hoop, "in", "0.75");
-		Assert.True(IsOn(1));
+		Assert.Equal("cube1", Program.Spot(hoop));
 		Program.Play(hoop, "0.25");
-		Assert.True(IsOn(2));
+		Assert.Equal("cube2", Program.Spot(hoop));
 		Assert.Equal((0f, 4f, -2f), (newball.xvel, newball.yvel, newball.zvel));
 		StandOn(9);
 		Program.Play(hoop, "in", "1");
@@ -131,7 +126,7 @@ public class HoopTests
 		Assert.Equal(10 - penalty, Score.score);
 		Assert.Equal(penalty > 0, Printed("aww"));
 		Assert.Equal(spot == first ? "gameover" : "levelone", Application.loadedLevelName);
-		Assert.True(IsOn(first));
+		Assert.Equal("cube" + first, Program.Spot(hoop));
 	}
 
 	[Theory]
