@@ -83,7 +83,7 @@ public static class Program
 			}
 			else
 			{
-				string name = word == "in" ? "basketballprefab(Clone)" : word == "flame" ? "flameball(clone)" : word;
+				string name = word == "in" ? "basketballprefab(Clone)" : word == "flame" ? "flameball(Clone)" : word;
 				hoop.StartCoroutine_Auto(hoop.OnTriggerEnter(new GameObject(name).AddComponent<Collider>()));
 			}
 		}

@@ -105,7 +105,7 @@ public class throughhoop : MonoBehaviour
 	public virtual global::System.Collections.IEnumerator OnTriggerEnter(Collider col)
 	{
 		flag = 0;
-		if (RuntimeServices.EqualityOperator(col.gameObject.name, "flameball(clone)"))
+		if (RuntimeServices.EqualityOperator(col.gameObject.name, "flameball(Clone)"))
 		{
 			count = 0;
 			Score.score += 5;

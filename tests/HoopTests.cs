@@ -74,6 +74,7 @@ public class HoopTests
 	{
 		Program.Play(hoop, "flame");
 		Assert.Equal(5, Score.score);
+		Assert.True(Printed("net"));
 	}
 
 	[Fact]
