@@ -83,7 +83,8 @@ public static class Program
 			}
 			else
 			{
-				string name = word == "in" ? "basketballprefab(Clone)" : word == "flame" ? "flameball(Clone)" : word;
+				// The engine names a spawned copy after its prefab, with "(Clone)" after it.
+				string name = word == "in" ? hoop.basketball.gameObject.name + "(Clone)" : word == "flame" ? hoop.flameball.gameObject.name + "(Clone)" : word;
 				hoop.StartCoroutine_Auto(hoop.OnTriggerEnter(new GameObject(name).AddComponent<Collider>()));
 			}
 		}
