@@ -389,8 +389,7 @@ public class throughhoop : MonoBehaviour
 				player.transform.eulerAngles = playerAngles;
 				// Same pose the player leaves from when moving off cube3, with its own launch
 				// velocity.
-				Vector3 pos11 = new Vector3(4.318945f, -0.1805801f, 2.848146f);
-				cam.transform.position = pos11;
+				cam.transform.position = new Vector3(4.318945f, -0.1805801f, 2.848146f);
 				Vector3 camAngles = cam.transform.eulerAngles;
 				camAngles.x = 6.531796f;
 				camAngles.y = 246.5737f;
@@ -423,8 +422,7 @@ public class throughhoop : MonoBehaviour
 				Vector3 playerAngles = player.transform.eulerAngles;
 				playerAngles.y = 270;
 				player.transform.eulerAngles = playerAngles;
-				Vector3 pos13 = new Vector3(5.632833f, -0.42990863f, 2.58003f);
-				cam.transform.position = pos13;
+				cam.transform.position = new Vector3(5.632833f, -0.42990863f, 2.58003f);
 				Vector3 camAngles = cam.transform.eulerAngles;
 				camAngles.x = 0;
 				camAngles.y = 265;
@@ -459,8 +457,7 @@ public class throughhoop : MonoBehaviour
 				Vector3 playerAngles = player.transform.eulerAngles;
 				playerAngles.y = 270;
 				player.transform.eulerAngles = playerAngles;
-				Vector3 pos16 = new Vector3(6.134833f, -0.42990863f, 2.584003f);
-				cam.transform.position = pos16;
+				cam.transform.position = new Vector3(6.134833f, -0.42990863f, 2.584003f);
 				Vector3 camAngles = cam.transform.eulerAngles;
 				camAngles.x = 0;
 				camAngles.y = 265;
