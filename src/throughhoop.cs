@@ -153,7 +153,7 @@ public class throughhoop : MonoBehaviour
 	public virtual void starttimer()
 	{
 		running = true;
-		Invoke("endtimer", (float)12);
+		Invoke("endtimer", 12f);
 	}
 
 	public virtual void endtimer()
