@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
@@ -102,7 +103,7 @@ public class throughhoop : MonoBehaviour
 	/// Unity runs this as a coroutine because it returns IEnumerator. Any collider entering clears
 	/// flag, whatever its name.
 	/// </summary>
-	public virtual global::System.Collections.IEnumerator OnTriggerEnter(Collider col)
+	public virtual IEnumerator OnTriggerEnter(Collider col)
 	{
 		flag = 0;
 		if (RuntimeServices.EqualityOperator(col.gameObject.name, "flameball(Clone)"))
@@ -168,7 +169,7 @@ public class throughhoop : MonoBehaviour
 	/// playercube marker to the next cube. Vector3 == is approximate, and playercube is always set
 	/// straight to a cube position, so exactly one branch matches.
 	/// </summary>
-	public virtual global::System.Collections.IEnumerator playerpos()
+	public virtual IEnumerator playerpos()
 	{
 		yield return new WaitForSeconds(1f);
 		if (playercube.transform.localPosition == cube1.transform.position)
@@ -354,7 +355,7 @@ public class throughhoop : MonoBehaviour
 	/// Runs 1.5 s after flag goes above 3. It resets flag and isstart, then sends the player back
 	/// to the first spot of the current group of three (cube1, cube4 or cube7).
 	/// </summary>
-	public virtual global::System.Collections.IEnumerator back()
+	public virtual IEnumerator back()
 	{
 		yield return new WaitForSeconds(1.5f);
 		if (flag == 4)
