@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -106,13 +105,13 @@ public class throughhoop : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider col)
 	{
 		flag = 0;
-		if (RuntimeServices.EqualityOperator(col.gameObject.name, "flameball(Clone)"))
+		if (col.gameObject.name == "flameball(Clone)")
 		{
 			count = 0;
 			Score.score += 5;
 			GetComponent<AudioSource>().PlayOneShot(net);
 		}
-		else if (RuntimeServices.EqualityOperator(col.gameObject.name, "basketballprefab(Clone)"))
+		else if (col.gameObject.name == "basketballprefab(Clone)")
 		{
 			// playerpos waits 1 second before moving playercube, so the scoring below still reads
 			// the spot the shot was taken from.
